@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using Realms;
+
+namespace BusinessLogic.Repository.Interfaces;
+
+/// <summary>
+/// Synchronous Realm repository; records can be found by either a string guid or an int id.
+/// </summary>
+public interface IRepository<T> where T : RealmObject
+{
+    ICollection<T> GetAll();
+    T GetById(string guid);
+    T GetById(int id);
+    T Save(T entity);
+    ICollection<T> Save(ICollection<T> entities);
+    void Delete(string guid);
+    void Delete(int id);
+    void RemoveAll();
+}
