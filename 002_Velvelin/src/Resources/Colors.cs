@@ -18,6 +18,8 @@ public static class Colors
 
     public static Color Blue => GetColor("Blue");
 
+    public static Color Purple => GetColor("Purple");
+
     /// <summary>
     /// Retrieves a color from the application's resource dictionary based on the provided key.
     /// </summary>

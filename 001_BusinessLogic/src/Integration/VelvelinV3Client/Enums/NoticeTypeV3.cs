@@ -7,5 +7,7 @@ public enum NoticeTypeV3
 {
     NotApplicable,
     Disturbance,
-    ThinkOf
+    ThinkOf,
+    Notice = Disturbance,
+    Editorial = ThinkOf
 }
