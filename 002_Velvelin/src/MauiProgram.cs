@@ -1,6 +1,11 @@
 using Velvelin.Navigation;
 using CommunityToolkit.Maui;
+#if ANDROID
 using Velvelin.Platforms.Android.Handlers;
+using Velvelin.Platforms.Android.Extensions;
+using Plugin.Firebase.Core.Platforms.Android;
+#endif
+using Velvelin.ViewModels;
 using Velvelin.ViewModels.Pages;
 using Velvelin.Pages;
 using Velvelin.Pages.PrepareYourself;
@@ -8,9 +13,7 @@ using Velvelin.Pages.Settings;
 using Velvelin.Resources.Translations;
 using Velvelin.Pages.Onboarding;
 using Velvelin.Pages.Start;
-using Velvelin.Services.Interfaces;
 using Plugin.Firebase.CloudMessaging;
-using Plugin.Firebase.Core.Platforms.Android;
 using Velvelin.PushNotifications;
 using Velvelin.Controls;
 using Velvelin.ViewModels.Pages.Onboarding;
@@ -22,7 +25,7 @@ using BusinessLogic.Services.Interfaces;
 using BusinessLogic.Services;
 using Velvelin.Infrastructure;
 using Microsoft.Maui.LifecycleEvents;
-using Velvelin.Platforms.Android.Extensions;
+using Microsoft.Extensions.Logging;
 using BusinessLogic.Repository.Interfaces;
 using BusinessLogic.Repository;
 using BusinessLogic.Integration.VelvelinV3Client;
@@ -48,6 +51,7 @@ public static class MauiProgram
             .ConfigureEssentials(essentials => essentials.UseVersionTracking())
             .ConfigureMauiHandlers(handlers =>
                 {
+#if ANDROID
                     // These platform handlers replace the default MAUI handlers for all instances
                     // of these controls app-wide, not only on selected pages.
                     handlers.AddHandler<Shell, ShellHandler>();
@@ -55,6 +59,7 @@ public static class MauiProgram
                     handlers.AddHandler<ListView, ListViewHandler>();
                     handlers.AddHandler<CollectionView, CollectionViewHandler>();
                     handlers.AddHandler<FocusableBorder, FocusableBorderHandler>();
+#endif
                 });
 
         // Default providers are cleared so log output goes only to the providers added next.
@@ -80,10 +85,12 @@ public static class MauiProgram
         {
             builder.ConfigureLifecycleEvents(events =>
             {
+#if ANDROID
                 // Firebase is initialized from the Android activity because it needs the activity
                 // instance.
                 events.AddAndroid(android => android.OnCreate((activity, _) =>
                     CrossFirebase.Initialize(activity)));
+#endif
             });
         }
         catch (Exception ex)

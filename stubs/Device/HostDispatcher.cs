@@ -47,7 +47,7 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
     {
         Task<T>? task = null;
         Dispatch(() => task = work());
-        RunUntil(() => task?.IsCompleted == true, _clock.Elapsed + timeout);
+        RunUntil(() => task?.IsCompleted == true, timeout < TimeSpan.Zero ? TimeSpan.MaxValue : _clock.Elapsed + timeout);
         return task?.IsCompleted == true ? task.GetAwaiter().GetResult() : throw new TimeoutException("The work did not finish in time.");
     }
 

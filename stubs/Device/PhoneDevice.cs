@@ -20,6 +20,7 @@ public static class PhoneDevice
 {
     private static readonly HostConnectivity Network = new();
     private static Action<string> _report = Console.WriteLine;
+    private static string? _permissionFile;
 
     /// <summary>
     /// The main thread's dispatcher; the thread that called Install is the main thread.
@@ -27,9 +28,24 @@ public static class PhoneDevice
     public static HostDispatcher Dispatcher { get; private set; } = null!;
 
     /// <summary>
-    /// The notification permission as the system holds it.
+    /// The notification permission as the system holds it; kept in the device folder.
     /// </summary>
-    public static PermissionStatus NotificationPermission { get; set; }
+    public static PermissionStatus NotificationPermission
+    {
+        get => _permissionFile != null && File.Exists(_permissionFile)
+            ? Enum.Parse<PermissionStatus>(File.ReadAllText(_permissionFile))
+            : _notificationPermission;
+        set
+        {
+            _notificationPermission = value;
+            if (_permissionFile != null)
+            {
+                File.WriteAllText(_permissionFile, value.ToString());
+            }
+        }
+    }
+
+    private static PermissionStatus _notificationPermission;
 
     /// <summary>
     /// What the user answers when the app asks for the notification permission.
@@ -50,7 +66,8 @@ public static class PhoneDevice
     public static void Install(string? folder, string version, string build, Action<string> report)
     {
         _report = report;
-        NotificationPermission = PermissionStatus.Unknown;
+        _permissionFile = folder == null ? null : Path.Combine(folder, "notification-permission.txt");
+        _notificationPermission = PermissionStatus.Unknown;
         PermissionAnswer = PermissionStatus.Granted;
         Network.Change(NetworkAccess.Internet, notify: false);
 

@@ -1,6 +1,6 @@
 namespace Velvelin.Controls
 {
-    public partial class CaptionImageView
+    public partial class CaptionImageView : ContentView
     {
         /// <summary>
         /// Defaults to an empty string, so the image source Uri binding starts without a URL until
@@ -29,6 +29,23 @@ namespace Velvelin.Controls
             get { return (string?)GetValue(CaptionProperty); }
         }
 
+        /// <summary>
+        /// Default padding puts 7 units between the image and caption.
+        /// </summary>
+        public static readonly BindableProperty CaptionPaddingProperty =
+            BindableProperty.Create(nameof(CaptionPadding), typeof(Thickness), typeof(CaptionImageView),
+                new Thickness(0, 7, 0, 0), BindingMode.OneWay);
+
+        public Thickness CaptionPadding
+        {
+            get => (Thickness)GetValue(CaptionPaddingProperty);
+            set => SetValue(CaptionPaddingProperty, value);
+        }
+
+        /// <summary>
+        /// The XAML binds to these properties through a RelativeSource ancestor lookup, so
+        /// BindingContext is left free for the parent page.
+        /// </summary>
         public CaptionImageView()
         {
             InitializeComponent();

@@ -3,6 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.Input;
 using Velvelin.Navigation;
 using Velvelin.Resources;
+using Colors = Velvelin.Resources.Colors;
 
 namespace Velvelin.Controls;
 
@@ -59,7 +60,7 @@ public partial class ExternalLinkView {
     }
 
     private static readonly BindablePropertyKey UrlsPropertyKey =
-        BindableProperty.CreateReadOnly(nameof(Urls), typeof(ExternalLink), typeof(ExternalLinkView), defaultBindingMode: BindingMode.OneWayToSource);
+        BindableProperty.CreateReadOnly(nameof(Urls), typeof(ExternalLink), typeof(ExternalLinkView), defaultValue: null, defaultBindingMode: BindingMode.OneWayToSource);
 
     public static readonly BindableProperty UrlsProperty = UrlsPropertyKey.BindableProperty;
 

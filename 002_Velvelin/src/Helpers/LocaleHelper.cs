@@ -22,6 +22,8 @@ public static class LocaleHelper
         get => ResolveAvailableLocale(AppCompatDelegate.ApplicationLocales.ToLanguageTags());
         set => AppCompatDelegate.ApplicationLocales = LocaleListCompat.ForLanguageTags(ResolveAvailableLocale(value));
     }
+#else
+    public static string PreferredLocale => ResolveAvailableLocale(CultureInfo.CurrentUICulture.Name);
 #endif
 
     public static LocaleStatus SetLocale()

@@ -1,5 +1,7 @@
 using AutoMapper;
+using BusinessLogic.DBModels;
 using BusinessLogic.Dtos;
+using BusinessLogic.Helpers;
 using BusinessLogic.Integration.VelvelinV3Client.Models;
 using BusinessLogic.Repository.Entities;
 using Velvelin.Navigation;
@@ -61,6 +63,7 @@ public class AutomapperProfile: Profile
                     }
                 }
             });
+        CreateMap<News, NewsItemDto>();
         CreateMap<News, NewsDetailsViewModel>()
             .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Identifier))
             .ForMember(dest => dest.Preamble, opt => opt.MapFrom(src => TrimEndingNewlines(src.Preamble)))

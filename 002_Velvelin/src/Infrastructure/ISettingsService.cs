@@ -12,5 +12,10 @@ namespace Velvelin.Infrastructure
         bool VmaEnabled { get; set; }
         bool EditorialNotificationsEnabled { get; set; }
         bool TestNotificationsEnabled { get; set; }
+        /// <summary>
+        /// Whether the app writes its log to files, and from which level.
+        /// </summary>
+        bool ActivateLogging { get; set; }
+        Microsoft.Extensions.Logging.LogLevel LogLevel { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using NLog;
 using NLog.Config;
+using NLog.Extensions.Logging;
 using NLog.Targets;
 
 namespace Velvelin.Infrastructure;
@@ -9,8 +10,34 @@ namespace Velvelin.Infrastructure;
 /// </summary>
 public class LogService : ILogService
 {
+    private readonly ISettingsService _settingsService;
+
     public LogService(ISettingsService settingsService)
     {
+        _settingsService = settingsService;
+    }
+
+    /// <summary>
+    /// Applies the stored logging choice: with logging on, entries at or above the stored level go
+    /// to one file a day in the log folder; with it off, nothing is written. Called again after the
+    /// choice changes.
+    /// </summary>
+    public void Setup()
+    {
+        AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+        AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
+
+        var configuration = new LoggingConfiguration();
+        if (ActivateLogging)
+        {
+            configuration.AddRule(LogLevel, LogLevel.Fatal, new FileTarget("file")
+            {
+                FileName = Path.Combine(LogDirectory, "${shortdate}.log"),
+                Layout = "${longdate} ${level:uppercase=true} ${logger} ${message} ${exception:format=tostring}"
+            });
+        }
+
+        LogManager.Configuration = configuration;
     }
 
     private void OnUnhandledException(object sender, UnhandledExceptionEventArgs args)
@@ -23,8 +50,9 @@ public class LogService : ILogService
             LogManager.GetLogger("Application").Fatal(args.ExceptionObject);
     }
 
-    private bool ActivateLogging => false;
-    private LogLevel LogLevel => LogLevel.Off;
+    private bool ActivateLogging => _settingsService.ActivateLogging;
+    // Microsoft.Extensions.Logging and NLog number their levels alike, Trace 0 to None/Off 6.
+    private LogLevel LogLevel => ActivateLogging ? LogLevel.FromOrdinal((int)_settingsService.LogLevel) : LogLevel.Off;
 
     public string GetLogs()
     {
@@ -72,7 +100,12 @@ public class LogService : ILogService
 
 public static class LogServiceExtensions
 {
+    /// <summary>
+    /// Hands the app's log entries to NLog, which LogService sets up.
+    /// </summary>
     public static void AddLoggingProviders(this Microsoft.Extensions.Logging.ILoggingBuilder builder)
     {
+        Microsoft.Extensions.Logging.LoggingBuilderExtensions.SetMinimumLevel(builder, Microsoft.Extensions.Logging.LogLevel.Trace);
+        builder.AddNLog();
     }
 }

@@ -161,5 +161,10 @@ public enum Route
     /// <summary>
     /// The page for Not found
     /// </summary>
-    NotFound
+    NotFound,
+
+    /// <summary>
+    /// The page for Testinställningar, reached from settings in test mode.
+    /// </summary>
+    TestSettings
 }

@@ -38,7 +38,8 @@ namespace Velvelin.Navigation
                 { Route.Settings, new RouteDetails($"//{Route.Settings:G}", typeof (SettingsPage)) },
                 { Route.Subscriptions, new RouteDetails($"{Route.Subscriptions:G}", typeof (SubscriptionsPage)) },
                 { Route.About, new RouteDetails($"{Route.About:G}", typeof (AboutPage)) },
-                { Route.NotFound, new RouteDetails($"{Route.NotFound:G}", typeof (NotFoundPage)) }
+                { Route.NotFound, new RouteDetails($"{Route.NotFound:G}", typeof (NotFoundPage)) },
+                { Route.TestSettings, new RouteDetails($"{Route.TestSettings:G}", typeof (TestSettingsPage)) }
             };
         }
 

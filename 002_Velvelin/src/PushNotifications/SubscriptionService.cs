@@ -4,7 +4,6 @@ using BusinessLogic.Services.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Velvelin.Infrastructure;
-using Velvelin.Models;
 using Velvelin.Navigation;
 using Velvelin.Resources.Translations;
 using Plugin.Firebase.CloudMessaging;

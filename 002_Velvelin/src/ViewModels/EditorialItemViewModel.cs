@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using Velvelin.ViewModels.Base;
 
 namespace Velvelin.ViewModels;
 
@@ -22,4 +23,10 @@ public partial class EditorialItemViewModel : ViewModelBase
 
     [ObservableProperty]
     private string? _helpText;
+
+    /// <summary>
+    /// The card's progress bar, from 0 to 1 while the carousel shows it.
+    /// </summary>
+    [ObservableProperty]
+    private double _progressBarValue;
 }

@@ -8,10 +8,3 @@ public class InternalLinkListItemViewModel : ListItemViewModel
     public string Id { get; set; }
     public InternalLinkType Type { get; set; }
 }
-
-public enum InternalLinkType
-{
-    VmaListing,
-    Counties,
-    Category
-}

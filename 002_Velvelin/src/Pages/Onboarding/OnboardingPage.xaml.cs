@@ -2,7 +2,9 @@ namespace Velvelin.Pages.Onboarding;
 using Velvelin.Controls;
 using Velvelin.Resources.Translations;
 using Velvelin.ViewModels.Pages.Onboarding;
+#if ANDROID
 using Microsoft.Maui.Controls.Compatibility.Platform.Android;
+#endif
 using static Velvelin.Resources.Colors;
 
 public partial class OnboardingPage : BasePage<OnboardingPageViewModel>
@@ -34,7 +36,9 @@ public partial class OnboardingPage : BasePage<OnboardingPageViewModel>
         // Leaving this page resets the Android navigation bar from the brand colour set in the
         // constructor to the colour used behind the tab bar, or it would stay Primary on later
         // pages.
+#if ANDROID
         Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.Window?.SetNavigationBarColor(GetTabBarColor().ToAndroid());
+#endif
     }
 
     private static Microsoft.Maui.Graphics.Color GetTabBarColor()

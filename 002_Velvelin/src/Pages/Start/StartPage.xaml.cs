@@ -7,6 +7,7 @@ public partial class StartPage : ContentPage
     private readonly StartPageViewModel startPageViewModel;
     private CancellationTokenSource? _cancellationTokenSource;
     private IDispatcherTimer? _carouselTimer;
+    private double _panTotalX;
 
     public StartPage(StartPageViewModel startPageViewModel)
 	{
@@ -71,7 +72,8 @@ public partial class StartPage : ContentPage
                         }, TaskScheduler.Default);
                     }
                     
-                    // Reset the progress bars by restarting the carousel
+                    // Move on to the next card and restart its progress bar
+                    startPageViewModel.EditorialList?.Next();
                     StartCarousel();
                 });
             });
@@ -174,8 +176,9 @@ public partial class StartPage : ContentPage
                 CancelTokenSource();
                 break;
 
-            // Intermediate movement is ignored; only the total offset at the end decides.
+            // The platform reports no offset with Completed, so the last running offset decides.
             case GestureStatus.Running:
+                _panTotalX = e.TotalX;
                 break;
 
             case GestureStatus.Completed:
@@ -184,9 +187,9 @@ public partial class StartPage : ContentPage
                 const double swipeThreshold = 50;
                 // With TotalX -80 the next card is shown and with +80 the previous one; 30 changes
                 // nothing but still restarts the progress bar.
-                if (Math.Abs(e.TotalX) > swipeThreshold)
+                if (Math.Abs(_panTotalX) > swipeThreshold)
                 {
-                    if (e.TotalX > 0)
+                    if (_panTotalX > 0)
                     {
                         // Swipe right - go to previous item
                         startPageViewModel.EditorialList.Previous();
@@ -197,6 +200,7 @@ public partial class StartPage : ContentPage
                         startPageViewModel.EditorialList.Next();
                     }
                 }
+                _panTotalX = 0;
                 // Starta karusellen igen
                 StartCarousel();
                 break;

@@ -1,31 +1,27 @@
 using BusinessLogic.Helpers;
-using BusinessLogic.Mapping;
-using Velvelin.BaseClasses;
 using Velvelin.Controls;
 using Velvelin.Navigation;
-using Velvelin.Platforms;
 using Velvelin.Resources.Translations;
 using Velvelin.ViewModels.Pages.Start;
 using Microsoft.Maui.Controls.Shapes;
-using Event = BusinessLogic.Models.Event;
 
 namespace Velvelin.Pages.Start;
 
 public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
 {
-    public TopStoryPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// The three checklist resources are added before anything reads them, because the selector is
     /// built by looking them up by key.
     /// </summary>
     private void InitializeComponent()
     {
-        Resources.Add("ChecklistViewTemplate", new DataTemplate(() => new ContentView()));
-        Resources.Add("ExpandableChecklistViewTemplate", new DataTemplate(() => new ContentView()));
+        Resources.Add("ChecklistViewTemplate", new DataTemplate(() =>
+        {
+            var checklistView = new ChecklistView();
+            checklistView.SetBinding(ChecklistView.ChecklistProperty, new Binding("."));
+            return new StackLayout { Padding = new Thickness(20, 10), Children = { checklistView } };
+        }));
+        Resources.Add("ExpandableChecklistViewTemplate", CreateChecklistTemplate());
         Resources.Add("ChecklistTemplateSelector", new ChecklistTemplateSelector
         {
             RegularTemplate = FindResource("ChecklistViewTemplate") as DataTemplate,
@@ -77,7 +73,7 @@ public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
 
         var mainContentLayout = new StackLayout { Margin = new Thickness(0, 0, 0, 0) };
         mainContentLayout.SetBinding(BindableLayout.ItemsSourceProperty, "Details.MainContent");
-        BindableLayout.SetItemTemplate(mainContentLayout, new DataTemplate(() => new ContentView()));
+        BindableLayout.SetItemTemplate(mainContentLayout, CreateMainContentTemplate());
         detailsLayout.Children.Add(mainContentLayout);
 
         var factBox = new FactBoxView { Margin = new Thickness(0, 20, 0, 10) };
@@ -109,7 +105,21 @@ public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
         var featurePagesLayout = new StackLayout { Margin = new Thickness(0, 15, 0, 0) };
         featurePagesLayout.SetBinding(VisualElement.IsVisibleProperty, new Binding("Details.FeaturePages", converter: FindResource("IsListNotNullOrEmptyConverter") as IValueConverter));
         featurePagesLayout.SetBinding(BindableLayout.ItemsSourceProperty, "Details.FeaturePages");
-        BindableLayout.SetItemTemplate(featurePagesLayout, new DataTemplate(() => new ContentView()));
+        BindableLayout.SetItemTemplate(featurePagesLayout, new DataTemplate(() =>
+        {
+            var internalLink = new InternalLinkView
+            {
+                Margin = new Thickness(0, 0, 0, 10),
+                Padding = new Thickness(15, 10),
+                HorizontalOptions = LayoutOptions.Fill
+            };
+            internalLink.SetBinding(InternalLinkView.TitleProperty, "Text");
+            internalLink.SetBinding(InternalLinkView.LinkIdProperty, "Id");
+            internalLink.SetBinding(InternalLinkView.LinkTypeProperty, "Type");
+            internalLink.SetBinding(InternalLinkView.LinkTappedCommandProperty, new Binding("InternalLinkTappedCommand",
+                source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(TopStoryPageViewModel))));
+            return internalLink;
+        }));
         detailsLayout.Children.Add(featurePagesLayout);
 
         var videoView = new VideoView { Margin = new Thickness(20, 0) };

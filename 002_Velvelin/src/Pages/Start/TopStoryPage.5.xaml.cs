@@ -8,11 +8,6 @@ namespace Velvelin.Pages.Start;
 
 public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
 {
-	public TopStoryPage(IMapper mapper, TopStoryPageViewModel viewModel) : base(mapper, viewModel)
-	{
-		InitializeComponent();
-	}
-
 	private static DataTemplate CreateChecklistTemplate()
 	{
 		return new DataTemplate(() =>

@@ -1,17 +1,11 @@
 namespace Velvelin.Pages.Start;
 
 using Velvelin.Controls;
-using Velvelin.Services;
 using Velvelin.ViewModels.Pages.Start;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
 {
-    public TopStoryPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds each content item's view: the checklist shows only when the item's Checklist is not
     /// null, and the HTML body goes below it.

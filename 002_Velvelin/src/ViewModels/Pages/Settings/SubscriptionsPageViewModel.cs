@@ -5,6 +5,7 @@ using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Velvelin.Infrastructure;
+using Velvelin.Navigation;
 using Velvelin.PushNotifications;
 using Velvelin.Resources.Translations;
 using Plugin.Firebase.CloudMessaging;
@@ -16,6 +17,7 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 	readonly ISubscriptionService _subscriptionService;
 	readonly ISettingsService _settingsService;
 	readonly IMapper _mapper;
+	readonly INavigationService _navigationService;
 
 	[ObservableProperty] bool _notificationsSupported;
 	[ObservableProperty] bool _notificationPermissionGranted;
@@ -29,8 +31,10 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 	public SubscriptionsPageViewModel(ISubscriptionService subscriptionService,
 		ISettingsService settingsService,
 		IMapper mapper,
-		ICountyService countyService)
+		ICountyService countyService,
+		INavigationService navigationService)
 	{
+		_navigationService = navigationService;
 		_subscriptionService = subscriptionService;
 		_settingsService = settingsService;
 		_mapper = mapper;
@@ -71,7 +75,19 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 	[RelayCommand]
 	async Task OnRequestPermissionsAsync()
 	{
+		// Once refused, the system no longer asks, so the link leads to the app's system settings.
+		if (NotificationPermissionLinkIsExternal)
+		{
+			_navigationService.OpenAppSettings();
+			return;
+		}
+
 		NotificationPermissionGranted = await _subscriptionService.RequestNotificationPermissionAsync();
+		if (!NotificationPermissionGranted)
+		{
+			NotificationPermissionLinkIsExternal = true;
+			NotificationPermissionLinkText = AppResources.subscription_notification_permission_link_external;
+		}
 	}
 
 	[RelayCommand]

@@ -1,0 +1,12 @@
+// Stand-in for CommunityToolkit.Maui (not served here): IsNotNullConverter.
+using System.Globalization;
+
+namespace CommunityToolkit.Maui.Converters;
+
+public class IsNotNullConverter : IValueConverter
+{
+    public object? Convert(object? value, Type targetType, object? parameter, CultureInfo culture) => value is not null;
+
+    public object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture) =>
+        throw new NotSupportedException();
+}
