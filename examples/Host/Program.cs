@@ -23,6 +23,19 @@ Preferences.Set("push_api_url", args[0]);
 Preferences.Set("test_api_url", testAddress);
 Preferences.Set("test_push_api_url", testAddress);
 
+// The phone keeps its push token and topics between starts of the app.
+var tokenFile = Path.Combine(folder, "push-token.txt");
+var topicsFile = Path.Combine(folder, "push-topics.txt");
+if (File.Exists(tokenFile))
+{
+    Firebase.RaiseTokenChanged(File.ReadAllText(tokenFile));
+}
+
+foreach (var topic in File.Exists(topicsFile) ? File.ReadAllLines(topicsFile) : [])
+{
+    await Firebase.SubscribeToTopicAsync(topic);
+}
+
 var dispatcher = PhoneDevice.Dispatcher;
 var settle = TimeSpan.FromMilliseconds(800);
 Application app = null!;
@@ -41,7 +54,7 @@ Run(() =>
 });
 var screen = new Screen(window);
 Settle();
-var shownTopics = "";
+var shownTopics = string.Join(", ", Firebase.Topics.Order(StringComparer.Ordinal));
 Console.WriteLine("ready: show, tap N, back, tab NAME, swipe left|right, wait S, notify key=value ..., token T, offline, online, resume, theme light|dark, permission grant|deny, quit");
 
 while (true)
@@ -78,7 +91,7 @@ while (true)
             Run(() => screen.BackAsync());
             break;
         case "tab" when words.Length > 1:
-            Run(() => Shell.Current.GoToAsync($"//{words[1]}"));
+            Run(() => { screen.ShowTab(words[1]); return Task.CompletedTask; });
             break;
         case "swipe" when words.Length > 1:
             Run(() => { screen.Swipe(words[1] == "left" ? -100 : 100); return Task.CompletedTask; });
@@ -123,10 +136,16 @@ while (true)
         Settle();
     }
 
+    if (Firebase.Token is { } token)
+    {
+        File.WriteAllText(tokenFile, token);
+    }
+
     var topics = string.Join(", ", Firebase.Topics.Order(StringComparer.Ordinal));
     if (topics != shownTopics)
     {
         Console.WriteLine($"   (push topics: {(topics == "" ? "none" : topics)})");
+        File.WriteAllLines(topicsFile, Firebase.Topics);
         shownTopics = topics;
     }
 

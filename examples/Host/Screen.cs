@@ -26,6 +26,22 @@ sealed partial class Screen(Window window)
         }
     }
 
+    /// <summary>
+    /// A finger on the tab bar: the tab comes back as it was left.
+    /// </summary>
+    public void ShowTab(string name)
+    {
+        var tabs = Shell.Current.CurrentItem;
+        var tab = tabs.Items.FirstOrDefault(section => section.CurrentItem?.Route == name || section.Route == name);
+        if (tab == null)
+        {
+            Console.WriteLine($"   (no tab {name}: {string.Join(", ", tabs.Items.Select(section => section.CurrentItem?.Route))})");
+            return;
+        }
+
+        ((IShellItemController)tabs).ProposeSection(tab);
+    }
+
     public void Show()
     {
         _actions.Clear();
@@ -53,7 +69,7 @@ sealed partial class Screen(Window window)
 
     public async Task BackAsync()
     {
-        if (!TopPage.SendBackButtonPressed() && Shell.Current?.Navigation.ModalStack.Count > 0)
+        if (window.Page?.SendBackButtonPressed() != true && Shell.Current?.Navigation.ModalStack.Count > 0)
         {
             await Shell.Current.Navigation.PopModalAsync();
         }
@@ -142,6 +158,21 @@ sealed partial class Screen(Window window)
             case Border border:
                 foreach (var line in Lines(border.Content, numbered))
                     yield return line;
+                break;
+            case Grid grid:
+                // A row of a grid reads as one line when each of its cells is one line.
+                var cells = grid.Children.OfType<Element>().Select(child => Lines(child, numbered).ToList()).ToList();
+                if (cells.All(cell => cell.Count <= 1))
+                {
+                    var row = string.Join("  ", cells.SelectMany(cell => cell));
+                    if (row != "")
+                        yield return row;
+                }
+                else
+                {
+                    foreach (var line in cells.SelectMany(cell => cell))
+                        yield return line;
+                }
                 break;
             case Layout layout:
                 foreach (var child in layout.Children.OfType<Element>().ToList())

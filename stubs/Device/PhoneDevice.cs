@@ -59,13 +59,20 @@ public static class PhoneDevice
     }
 
     /// <summary>
-    /// Fills MAUI Essentials for a phone whose preferences live in <paramref name="folder"/> (kept
-    /// in memory when null), with the app at <paramref name="version"/> and <paramref name="build"/>.
+    /// Fills MAUI Essentials for a phone whose preferences and documents live in
+    /// <paramref name="folder"/> (preferences kept in memory when null), with the app at <paramref name="version"/> and <paramref name="build"/>.
     /// Each outward action is handed to <paramref name="report"/> as one line.
     /// </summary>
     public static void Install(string? folder, string version, string build, Action<string> report)
     {
         _report = report;
+        if (folder != null)
+        {
+            // The app's documents folder lies on the device.
+            Environment.SetEnvironmentVariable("HOME", folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Documents"));
+        }
+
         _permissionFile = folder == null ? null : Path.Combine(folder, "notification-permission.txt");
         _notificationPermission = PermissionStatus.Unknown;
         PermissionAnswer = PermissionStatus.Granted;

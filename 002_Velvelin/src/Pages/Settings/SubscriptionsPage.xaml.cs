@@ -8,4 +8,16 @@ public partial class SubscriptionsPage : BasePage<SubscriptionsPageViewModel>
     {
         InitializeComponent();
     }
+
+    /// <summary>
+    /// A county's switch hands its county to the view model's command. A row's switch is toggled
+    /// before its bindings reach a behaviour, so the event is passed on here with the switch's county.
+    /// </summary>
+    private void OnCountyToggled(object? sender, ToggledEventArgs e)
+    {
+        if (sender is BindableObject { BindingContext: CountyViewModel county })
+        {
+            ViewModel.CountyToggledCommand.Execute(county);
+        }
+    }
 }

@@ -18,6 +18,7 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 	readonly ISettingsService _settingsService;
 	readonly IMapper _mapper;
 	readonly INavigationService _navigationService;
+	readonly ICountyService _countyService;
 
 	[ObservableProperty] bool _notificationsSupported;
 	[ObservableProperty] bool _notificationPermissionGranted;
@@ -35,6 +36,7 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 		INavigationService navigationService)
 	{
 		_navigationService = navigationService;
+		_countyService = countyService;
 		_subscriptionService = subscriptionService;
 		_settingsService = settingsService;
 		_mapper = mapper;
@@ -152,6 +154,11 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 			county.ToggledByAllCounties = false;
 			return;
 		}
+
+		// An event that repeats the stored choice, as each switch gives when the page is drawn,
+		// sends nothing.
+		if (_countyService.GetCounties().Any(stored => stored.Id == county.Id && stored.Checked == county.Checked))
+			return;
 
 		// Recompute only on disagreement. Unchecking one county while all are selected sets the
 		// all-toggle off, which the guard above then ignores.

@@ -1,0 +1,108 @@
+using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json;
+using Plugin.Firebase.CloudMessaging;
+using Realms;
+using Stubs.Api;
+using Stubs.Device;
+
+namespace Velvelin.Tests;
+
+/// <summary>
+/// The app as the host starts it: the device stand-in (a new device, preferences in memory), the
+/// replacement server in-process over a data folder the test writes, MauiProgram.CreateMauiApp(),
+/// the window and OnStart. Work runs on the device's main thread through Run.
+/// </summary>
+public sealed class TestApp : IAsyncDisposable
+{
+    private readonly WebApplication _server;
+
+    private TestApp(string dataFolder, WebApplication server)
+    {
+        DataFolder = dataFolder;
+        _server = server;
+    }
+
+    public string DataFolder { get; }
+    public List<string> Reports { get; } = new();
+    public IServiceProvider Services { get; private set; } = null!;
+    public Window Window { get; private set; } = null!;
+    public static FirebaseCloudMessagingImplementation Firebase => (FirebaseCloudMessagingImplementation)CrossFirebaseCloudMessaging.Current;
+
+    /// <summary>
+    /// Starts a first launch; <paramref name="data"/> names the data files to write, e.g.
+    /// ("notices", new[] { ... }).
+    /// </summary>
+    public static async Task<TestApp> StartAsync(PermissionStatus answer = PermissionStatus.Granted, params (string Kind, object Items)[] data)
+    {
+        var folder = Directory.CreateTempSubdirectory("velvelin-data-").FullName;
+        foreach (var (kind, items) in data)
+        {
+            File.WriteAllText(Path.Combine(folder, kind + ".json"), JsonConvert.SerializeObject(items));
+        }
+
+        var server = ApiServer.Create(folder, "--urls", "http://127.0.0.1:0");
+        await server.StartAsync();
+        var app = new TestApp(folder, server);
+
+        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
+        Firebase.Reset();
+        PhoneDevice.Install(null, "2.1.0", "57", app.Reports.Add);
+        PhoneDevice.PermissionAnswer = answer;
+        var address = server.Urls.First() + "/";
+        foreach (var key in new[] { "api_url", "push_api_url", "test_api_url", "test_push_api_url" })
+        {
+            Preferences.Set(key, address);
+        }
+
+        app.Run(() =>
+        {
+            var mauiApp = MauiProgram.CreateMauiApp();
+            app.Services = mauiApp.Services;
+            var context = new MauiContext(mauiApp.Services);
+            var application = (Application)mauiApp.Services.GetRequiredService<IApplication>();
+            application.Handler = new PlatformHandler(context);
+            app.Window = (Window)((IApplication)application).CreateWindow(new ActivationState(context));
+            app.Window.Handler = new PlatformHandler(context);
+            ((IWindow)app.Window).Created();
+            ((IWindow)app.Window).Activated();
+            return Task.CompletedTask;
+        });
+        app.Settle();
+        return app;
+    }
+
+    public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
+
+    public Page TopPage => Shell.Current.Navigation.ModalStack.LastOrDefault() ?? Shell.Current.CurrentPage;
+
+    public void Run(Func<Task> work) => PhoneDevice.Dispatcher.Run(work, TimeSpan.FromSeconds(20));
+
+    public T Run<T>(Func<Task<T>> work) => PhoneDevice.Dispatcher.Run(work, TimeSpan.FromSeconds(20));
+
+    /// <summary>
+    /// Lets the work a step started (requests, navigation, timers) run for a moment.
+    /// </summary>
+    public void Settle() => PhoneDevice.Dispatcher.RunFor(TimeSpan.FromMilliseconds(400));
+
+    public async ValueTask DisposeAsync()
+    {
+        await _server.DisposeAsync();
+        Directory.Delete(DataFolder, true);
+    }
+
+    /// <summary>
+    /// The platform's handler of the application and the window: it hands the app its services.
+    /// </summary>
+    private sealed class PlatformHandler(IMauiContext context) : IElementHandler
+    {
+        public object? PlatformView => null;
+        public IElement? VirtualView { get; private set; }
+        public IMauiContext? MauiContext => context;
+        public void SetMauiContext(IMauiContext mauiContext) { }
+        public void SetVirtualView(IElement view) => VirtualView = view;
+        public void UpdateValue(string property) { }
+        public void Invoke(string command, object? args = null) { }
+        public void DisconnectHandler() { }
+    }
+}
