@@ -94,7 +94,15 @@ internal sealed class HostAppInfo(string version, string build) : IAppInfo
     public AppPackagingModel PackagingModel => AppPackagingModel.Packaged;
     public LayoutDirection RequestedLayoutDirection => LayoutDirection.LeftToRight;
 
-    public void ShowSettingsUI() => PhoneDevice.Report("app settings: opened");
+    /// <summary>
+    /// In the app's system settings the user sets the notification permission as the standing
+    /// answer says.
+    /// </summary>
+    public void ShowSettingsUI()
+    {
+        PhoneDevice.NotificationPermission = PhoneDevice.PermissionAnswer;
+        PhoneDevice.Report($"app settings: opened, notifications {PhoneDevice.NotificationPermission}");
+    }
 }
 
 internal sealed class HostDeviceInfo : IDeviceInfo

@@ -9,13 +9,15 @@ using Stubs.Device;
 namespace Velvelin.Tests;
 
 /// <summary>
-/// The app as the host starts it: the device stand-in (a new device, preferences in memory), the
+/// The app as the host starts it: the device stand-in (a new device in a temporary folder), the
 /// replacement server in-process over a data folder the test writes, MauiProgram.CreateMauiApp(),
 /// the window and OnStart. Work runs on the device's main thread through Run.
 /// </summary>
 public sealed class TestApp : IAsyncDisposable
 {
     private readonly WebApplication _server;
+
+    private readonly string _deviceFolder = Directory.CreateTempSubdirectory("velvelin-device-").FullName;
 
     private TestApp(string dataFolder, WebApplication server)
     {
@@ -36,18 +38,17 @@ public sealed class TestApp : IAsyncDisposable
     public static async Task<TestApp> StartAsync(PermissionStatus answer = PermissionStatus.Granted, params (string Kind, object Items)[] data)
     {
         var folder = Directory.CreateTempSubdirectory("velvelin-data-").FullName;
-        foreach (var (kind, items) in data)
-        {
-            File.WriteAllText(Path.Combine(folder, kind + ".json"), JsonConvert.SerializeObject(items));
-        }
-
         var server = ApiServer.Create(folder, "--urls", "http://127.0.0.1:0");
         await server.StartAsync();
         var app = new TestApp(folder, server);
+        foreach (var (kind, items) in data)
+        {
+            app.WriteData(kind, items);
+        }
 
         Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
         Firebase.Reset();
-        PhoneDevice.Install(null, "2.1.0", "57", app.Reports.Add);
+        PhoneDevice.Install(app._deviceFolder, "2.1.0", "57", app.Reports.Add);
         PhoneDevice.PermissionAnswer = answer;
         var address = server.Urls.First() + "/";
         foreach (var key in new[] { "api_url", "push_api_url", "test_api_url", "test_push_api_url" })
@@ -74,6 +75,41 @@ public sealed class TestApp : IAsyncDisposable
 
     public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
 
+    /// <summary>
+    /// Closes the first launch's onboarding with its × and lets the page below appear.
+    /// </summary>
+    public void CloseOnboarding()
+    {
+        var onboarding = (Velvelin.ViewModels.Pages.Onboarding.OnboardingPageViewModel)TopPage.BindingContext;
+        Run(() => onboarding.CloseTappedCommand.ExecuteAsync(null));
+        Settle();
+        Run(() =>
+        {
+            ((IShellContentController)Shell.Current.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            return Task.CompletedTask;
+        });
+        Settle();
+    }
+
+    /// <summary>
+    /// A finger on the tab bar; the platform then creates the tab's page.
+    /// </summary>
+    public Page ShowTab(string route)
+    {
+        Run(() =>
+        {
+            var tabs = Shell.Current.CurrentItem;
+            ((IShellItemController)tabs).ProposeSection(tabs.Items.First(section => section.CurrentItem.Route == route));
+            ((IShellContentController)Shell.Current.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            return Task.CompletedTask;
+        });
+        Settle();
+        return TopPage;
+    }
+
+    public void WriteData(string kind, object items) =>
+        File.WriteAllText(Path.Combine(DataFolder, kind + ".json"), JsonConvert.SerializeObject(items));
+
     public Page TopPage => Shell.Current.Navigation.ModalStack.LastOrDefault() ?? Shell.Current.CurrentPage;
 
     public void Run(Func<Task> work) => PhoneDevice.Dispatcher.Run(work, TimeSpan.FromSeconds(20));
@@ -89,6 +125,7 @@ public sealed class TestApp : IAsyncDisposable
     {
         await _server.DisposeAsync();
         Directory.Delete(DataFolder, true);
+        Directory.Delete(_deviceFolder, true);
     }
 
     /// <summary>
