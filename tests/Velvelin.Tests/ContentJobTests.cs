@@ -67,23 +67,23 @@ public class ContentJobTests
             ("news", new[] { new News { Identifier = "news-1", Headline = "Färjor inställda" } }));
         app.CloseOnboarding();
 
-        Page Tap(params (string Key, string Value)[] data)
+        Page Tap<TPage>(params (string Key, string Value)[] data)
         {
             app.Run(() =>
             {
                 TestApp.Firebase.RaiseNotificationTapped(data.ToDictionary(pair => pair.Key, pair => pair.Value));
                 return Task.CompletedTask;
             });
-            app.Settle();
+            app.Until(() => app.TopPage is TPage);
             return app.TopPage;
         }
 
-        Assert.Equal("Brand i Solna", ((VmaPageViewModel)Assert.IsType<VmaPage>(Tap(("isvma", "True"), ("ID", "VMA-1"))).BindingContext).Details!.Headline);
-        Assert.Equal("Färjor inställda", ((NewsPageViewModel)Assert.IsType<NewsPage>(Tap(("ContentTypeName", "NewsPage"), ("ContentId", "news-1"))).BindingContext).Details!.Headline);
-        Assert.IsType<PrepareYourselfDetailsPage>(Tap(("ContentTypeName", "featurepage"), ("ContentId", "feature-water")));
-        Assert.Equal("Snöoväder", ((NoticePageViewModel)Assert.IsType<NoticePage>(Tap(("ContentTypeName", "featurepage"), ("ContentId", "notice-1"))).BindingContext).Details!.Headline);
-        Assert.IsType<EditorialPage>(Tap(("ContentTypeName", "featurepage"), ("ContentId", "editorial-1")));
-        Assert.IsType<StartPage>(Tap(("ContentTypeName", "newspage"), ("ContentId", "news-missing")));
+        Assert.Equal("Brand i Solna", ((VmaPageViewModel)Tap<VmaPage>(("isvma", "True"), ("ID", "VMA-1")).BindingContext).Details!.Headline);
+        Assert.Equal("Färjor inställda", ((NewsPageViewModel)Tap<NewsPage>(("ContentTypeName", "NewsPage"), ("ContentId", "news-1")).BindingContext).Details!.Headline);
+        Tap<PrepareYourselfDetailsPage>(("ContentTypeName", "featurepage"), ("ContentId", "feature-water"));
+        Assert.Equal("Snöoväder", ((NoticePageViewModel)Tap<NoticePage>(("ContentTypeName", "featurepage"), ("ContentId", "notice-1")).BindingContext).Details!.Headline);
+        Tap<EditorialPage>(("ContentTypeName", "featurepage"), ("ContentId", "editorial-1"));
+        Assert.IsType<StartPage>(Tap<StartPage>(("ContentTypeName", "newspage"), ("ContentId", "news-missing")));
     }
 
     [Fact]

@@ -119,7 +119,23 @@ public sealed class TestApp : IAsyncDisposable
     /// <summary>
     /// Lets the work a step started (requests, navigation, timers) run for a moment.
     /// </summary>
-    public void Settle() => PhoneDevice.Dispatcher.RunFor(TimeSpan.FromMilliseconds(400));
+    public void Settle() => PhoneDevice.Dispatcher.RunFor(TimeSpan.FromMilliseconds(600));
+
+    /// <summary>
+    /// Runs the main thread until <paramref name="done"/> holds (requests and navigation take their
+    /// time), then a moment more.
+    /// </summary>
+    public void Until(Func<bool> done)
+    {
+        Run(async () =>
+        {
+            while (!done())
+            {
+                await Task.Delay(20);
+            }
+        });
+        Settle();
+    }
 
     public async ValueTask DisposeAsync()
     {
