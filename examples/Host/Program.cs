@@ -3,7 +3,6 @@
 // through MauiProgram.CreateMauiApp(), its window and lifecycle, and then takes commands from
 // standard input, one a line: it shows the page on top as text and passes on taps, swipes, tabs,
 // back, notifications, network changes and the like. See the README.
-using Microsoft.Extensions.DependencyInjection;
 using Plugin.Firebase.CloudMessaging;
 using Stubs.Device;
 using Velvelin;
@@ -38,18 +37,10 @@ foreach (var topic in File.Exists(topicsFile) ? File.ReadAllLines(topicsFile) : 
 
 var dispatcher = PhoneDevice.Dispatcher;
 var settle = TimeSpan.FromMilliseconds(800);
-Application app = null!;
 Window window = null!;
 Run(() =>
 {
-    var mauiApp = MauiProgram.CreateMauiApp();
-    var context = new MauiContext(mauiApp.Services);
-    app = (Application)mauiApp.Services.GetRequiredService<IApplication>();
-    app.Handler = new HostHandler(context);
-    window = (Window)((IApplication)app).CreateWindow(new ActivationState(context));
-    window.Handler = new HostHandler(context);
-    ((IWindow)window).Created();
-    ((IWindow)window).Activated();
+    window = PhonePlatform.Launch(MauiProgram.CreateMauiApp());
     return Task.CompletedTask;
 });
 var screen = new Screen(window);
@@ -91,7 +82,12 @@ while (true)
             Run(() => screen.BackAsync());
             break;
         case "tab" when words.Length > 1:
-            Run(() => { screen.ShowTab(words[1]); return Task.CompletedTask; });
+            Run(() =>
+            {
+                if (!PhonePlatform.ShowTab(words[1]))
+                    Console.WriteLine($"   (no tab {words[1]})");
+                return Task.CompletedTask;
+            });
             break;
         case "swipe" when words.Length > 1:
             Run(() => { screen.Swipe(words[1] == "left" ? -100 : 100); return Task.CompletedTask; });
@@ -119,7 +115,7 @@ while (true)
             break;
         case "theme" when words.Length > 1:
             showAfter = false;
-            Run(() => { app.UserAppTheme = words[1] == "dark" ? AppTheme.Dark : AppTheme.Light; return Task.CompletedTask; });
+            Run(() => { Application.Current!.UserAppTheme = words[1] == "dark" ? AppTheme.Dark : AppTheme.Light; return Task.CompletedTask; });
             break;
         case "permission" when words.Length > 1:
             showAfter = false;
@@ -163,7 +159,7 @@ void Run(Func<Task> work) => Pump(() => dispatcher.Run(work, TimeSpan.FromSecond
 void Settle()
 {
     Pump(() => dispatcher.RunFor(settle));
-    Run(() => { screen.CreateShownTab(); return Task.CompletedTask; });
+    Run(() => { PhonePlatform.CreateShownTab(); return Task.CompletedTask; });
     Pump(() => dispatcher.RunFor(settle));
 }
 
@@ -183,19 +179,4 @@ static void Pump(Action run)
 static partial class Program
 {
     private static FirebaseCloudMessagingImplementation Firebase => (FirebaseCloudMessagingImplementation)CrossFirebaseCloudMessaging.Current;
-}
-
-/// <summary>
-/// The platform's handler of the application and the window: it hands the app its services.
-/// </summary>
-sealed class HostHandler(IMauiContext context) : IElementHandler
-{
-    public object? PlatformView => null;
-    public IElement? VirtualView { get; private set; }
-    public IMauiContext? MauiContext => context;
-    public void SetMauiContext(IMauiContext mauiContext) { }
-    public void SetVirtualView(IElement view) => VirtualView = view;
-    public void UpdateValue(string property) { }
-    public void Invoke(string command, object? args = null) { }
-    public void DisconnectHandler() { }
 }

@@ -15,33 +15,6 @@ sealed partial class Screen(Window window)
         ? shell.Navigation.ModalStack.LastOrDefault() ?? shell.CurrentPage
         : window.Page!;
 
-    /// <summary>
-    /// The platform creates a tab's page when it draws the tab.
-    /// </summary>
-    public void CreateShownTab()
-    {
-        if (Shell.Current?.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
-        {
-            content.GetOrCreateContent();
-        }
-    }
-
-    /// <summary>
-    /// A finger on the tab bar: the tab comes back as it was left.
-    /// </summary>
-    public void ShowTab(string name)
-    {
-        var tabs = Shell.Current.CurrentItem;
-        var tab = tabs.Items.FirstOrDefault(section => section.CurrentItem?.Route == name || section.Route == name);
-        if (tab == null)
-        {
-            Console.WriteLine($"   (no tab {name}: {string.Join(", ", tabs.Items.Select(section => section.CurrentItem?.Route))})");
-            return;
-        }
-
-        ((IShellItemController)tabs).ProposeSection(tab);
-    }
-
     public void Show()
     {
         _actions.Clear();

@@ -60,13 +60,7 @@ public sealed class TestApp : IAsyncDisposable
         {
             var mauiApp = MauiProgram.CreateMauiApp();
             app.Services = mauiApp.Services;
-            var context = new MauiContext(mauiApp.Services);
-            var application = (Application)mauiApp.Services.GetRequiredService<IApplication>();
-            application.Handler = new PlatformHandler(context);
-            app.Window = (Window)((IApplication)application).CreateWindow(new ActivationState(context));
-            app.Window.Handler = new PlatformHandler(context);
-            ((IWindow)app.Window).Created();
-            ((IWindow)app.Window).Activated();
+            app.Window = PhonePlatform.Launch(mauiApp);
             return Task.CompletedTask;
         });
         app.Settle();
@@ -85,7 +79,7 @@ public sealed class TestApp : IAsyncDisposable
         Settle();
         Run(() =>
         {
-            ((IShellContentController)Shell.Current.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            PhonePlatform.CreateShownTab();
             return Task.CompletedTask;
         });
         Settle();
@@ -98,9 +92,7 @@ public sealed class TestApp : IAsyncDisposable
     {
         Run(() =>
         {
-            var tabs = Shell.Current.CurrentItem;
-            ((IShellItemController)tabs).ProposeSection(tabs.Items.First(section => section.CurrentItem.Route == route));
-            ((IShellContentController)Shell.Current.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent();
+            Assert.True(PhonePlatform.ShowTab(route));
             return Task.CompletedTask;
         });
         Settle();
@@ -142,20 +134,5 @@ public sealed class TestApp : IAsyncDisposable
         await _server.DisposeAsync();
         Directory.Delete(DataFolder, true);
         Directory.Delete(_deviceFolder, true);
-    }
-
-    /// <summary>
-    /// The platform's handler of the application and the window: it hands the app its services.
-    /// </summary>
-    private sealed class PlatformHandler(IMauiContext context) : IElementHandler
-    {
-        public object? PlatformView => null;
-        public IElement? VirtualView { get; private set; }
-        public IMauiContext? MauiContext => context;
-        public void SetMauiContext(IMauiContext mauiContext) { }
-        public void SetVirtualView(IElement view) => VirtualView = view;
-        public void UpdateValue(string property) { }
-        public void Invoke(string command, object? args = null) { }
-        public void DisconnectHandler() { }
     }
 }
