@@ -4,6 +4,7 @@
 // standard input, one a line: it shows the page on top as text and passes on taps, swipes, tabs,
 // back, notifications, network changes and the like. See the README.
 using Plugin.Firebase.CloudMessaging;
+using Realms;
 using Stubs.Device;
 using Velvelin;
 
@@ -21,6 +22,9 @@ Preferences.Set("api_url", args[0]);
 Preferences.Set("push_api_url", args[0]);
 Preferences.Set("test_api_url", testAddress);
 Preferences.Set("test_push_api_url", testAddress);
+
+// The platform keeps the app's files; its database lies in the device folder.
+RealmConfiguration.DefaultConfiguration = new(Path.Combine(folder, "velvelin.realm"));
 
 // The phone keeps its push token and topics between starts of the app.
 var tokenFile = Path.Combine(folder, "push-token.txt");

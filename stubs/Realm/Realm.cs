@@ -1,8 +1,11 @@
-// Stand-in for the Realm database package (not served here): an in-memory database with Realm's
-// calls. Objects are kept per type in insertion order, found by their [PrimaryKey], and changed only
-// inside a write transaction; one writer at a time, as in Realm.
+// Stand-in for the Realm database package (not served here): a database with Realm's calls, kept in
+// the file its configuration names (JSON, read when the process first opens it, written at every
+// commit). Objects are kept per type in insertion order, found by their [PrimaryKey], and changed
+// only inside a write transaction; one writer at a time, as in Realm.
 using System.Collections.Concurrent;
 using System.Reflection;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Realms.Exceptions;
 
 namespace Realms
@@ -17,7 +20,7 @@ namespace Realms
         private Realm(RealmConfiguration config)
         {
             Config = config;
-            _store = Stores.GetOrAdd(config.DatabasePath, _ => new Store());
+            _store = Stores.GetOrAdd(config.DatabasePath, path => new Store(path));
         }
 
         public RealmConfiguration Config { get; }
@@ -29,10 +32,13 @@ namespace Realms
             Task.FromResult(GetInstance(config));
 
         /// <summary>
-        /// Drops every object of the database that the configuration names.
+        /// Drops every object of the database that the configuration names, and its file.
         /// </summary>
-        public static void DeleteRealm(RealmConfiguration configuration) =>
+        public static void DeleteRealm(RealmConfiguration configuration)
+        {
             Stores.TryRemove(configuration.DatabasePath, out _);
+            File.Delete(configuration.DatabasePath);
+        }
 
         public IQueryable<T> All<T>() where T : RealmObject
         {
@@ -149,7 +155,30 @@ namespace Realms
 
         private sealed class Store
         {
+            private readonly string _path;
             private Dictionary<Type, List<RealmObject>> _objects = new();
+
+            /// <summary>
+            /// The file holds one list of objects per type, under the type's name.
+            /// </summary>
+            public Store(string path)
+            {
+                _path = path;
+                if (!File.Exists(path))
+                {
+                    return;
+                }
+
+                foreach (var (typeName, objects) in JObject.Parse(File.ReadAllText(path)))
+                {
+                    var type = Type.GetType(typeName, throwOnError: true)!;
+                    var list = (System.Collections.IEnumerable)objects!.ToObject(typeof(List<>).MakeGenericType(type))!;
+                    _objects[type] = list.Cast<RealmObject>().ToList();
+                }
+            }
+
+            public void Save() => File.WriteAllText(_path, JsonConvert.SerializeObject(
+                _objects.ToDictionary(pair => $"{pair.Key.FullName}, {pair.Key.Assembly.GetName().Name}", pair => pair.Value)));
 
             public SemaphoreSlim Writer { get; } = new(1, 1);
 
@@ -205,16 +234,25 @@ namespace Realms
                 }
 
                 _done = true;
-                if (!commit)
+                try
                 {
                     lock (_realm._store)
                     {
-                        _realm._store.Restore(_snapshot);
+                        if (commit)
+                        {
+                            _realm._store.Save();
+                        }
+                        else
+                        {
+                            _realm._store.Restore(_snapshot);
+                        }
                     }
                 }
-
-                _realm._transaction = null;
-                _realm._store.Writer.Release();
+                finally
+                {
+                    _realm._transaction = null;
+                    _realm._store.Writer.Release();
+                }
             }
         }
     }

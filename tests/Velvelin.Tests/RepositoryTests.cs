@@ -7,12 +7,14 @@ using Realms;
 
 namespace Velvelin.Tests;
 
-public class RepositoryTests
+public class RepositoryTests : IDisposable
 {
     public RepositoryTests()
     {
-        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
+        RealmConfiguration.DefaultConfiguration = new(Path.Combine(Path.GetTempPath(), $"velvelin-{Guid.NewGuid()}.realm"));
     }
+
+    public void Dispose() => Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
 
     [Fact]
     public void Save_upserts_on_the_primary_key()

@@ -14,10 +14,10 @@ using Velvelin.Infrastructure;
 namespace Velvelin.Tests;
 
 /// <summary>
-/// The business-logic services with the app's mapping profile and the in-memory database; the
-/// content API is a recording fake.
+/// The business-logic services with the app's mapping profile and a database in a temporary file;
+/// the content API is a recording fake.
 /// </summary>
-public class ServiceRulesTests
+public class ServiceRulesTests : IDisposable
 {
     private readonly IMapper _mapper = new MapperConfiguration(c => c.AddProfile<AutomapperProfile>()).CreateMapper();
     private readonly RecordingV3Client _client = new();
@@ -25,9 +25,11 @@ public class ServiceRulesTests
 
     public ServiceRulesTests()
     {
-        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
+        RealmConfiguration.DefaultConfiguration = new(Path.Combine(Path.GetTempPath(), $"velvelin-{Guid.NewGuid()}.realm"));
         _counties = new CountyService(new Repository<CountyEntity>(), new AsyncRepository<CountyEntity, CountyDto>(_mapper), _mapper, NullLogger<CountyService>.Instance);
     }
+
+    public void Dispose() => Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
 
     /// <summary>Checks the given counties and unchecks every other one.</summary>
     private async Task SelectAsync(params CountiesEnum[] selected) =>

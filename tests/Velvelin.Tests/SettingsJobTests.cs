@@ -52,14 +52,19 @@ public class SettingsJobTests
     }
 
     [Fact]
-    public async Task Turning_one_county_off_leaves_the_push_API_with_the_others_and_drops_its_topic()
+    public async Task Turning_one_county_off_leaves_the_push_API_with_the_others_and_drops_its_topic_and_the_next_start_keeps_it()
     {
         await using var app = await TestApp.StartAsync();
         app.CloseOnboarding();
-        app.ShowTab("Settings");
-        app.Run(() => app.Get<INavigationService>().NavigateToAsync(Route.Subscriptions));
-        app.Settle();
-        var page = (SubscriptionsPageViewModel)Assert.IsType<SubscriptionsPage>(app.TopPage).BindingContext;
+        SubscriptionsPageViewModel OpenSubscriptions()
+        {
+            app.ShowTab("Settings");
+            app.Run(() => app.Get<INavigationService>().NavigateToAsync(Route.Subscriptions));
+            app.Settle();
+            return (SubscriptionsPageViewModel)Assert.IsType<SubscriptionsPage>(app.TopPage).BindingContext;
+        }
+
+        var page = OpenSubscriptions();
         var skane = page.Counties.Single(county => county.Name == "Skåne");
 
         skane.Checked = false;
@@ -74,6 +79,14 @@ public class SettingsJobTests
         Assert.False(device.AllCountiesSubscribed);
         Assert.DoesNotContain("12", TestApp.Firebase.Topics);
         Assert.Equal(20, TestApp.Firebase.Topics.Count);
+
+        app.StartAgain();
+        page = OpenSubscriptions();
+        Assert.False(page.Counties.Single(county => county.Name == "Skåne").Checked);
+        Assert.Equal(20, page.Counties.Count(county => county.Checked));
+        device = app.Run(() => app.Get<IVelvelinPushService>().GetDeviceAsync());
+        Assert.Equal(20, device.Counties!.Count);
+        Assert.False(device.AllCountiesSubscribed);
     }
 
     [Fact]

@@ -19,7 +19,7 @@ namespace Velvelin.Tests;
 /// SubscriptionService.SyncDeviceAsync against a recording push API, with the real county and
 /// settings services on the device stand-in.
 /// </summary>
-public class SubscriptionServiceTests
+public class SubscriptionServiceTests : IDisposable
 {
     private const string AppVersion = "2.1.0 - 57";
     private readonly RecordingPushService _push = new();
@@ -30,13 +30,15 @@ public class SubscriptionServiceTests
     public SubscriptionServiceTests()
     {
         PhoneDevice.Install(null, "2.1.0", "57", _ => { });
-        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
+        RealmConfiguration.DefaultConfiguration = new(Path.Combine(Path.GetTempPath(), $"velvelin-{Guid.NewGuid()}.realm"));
         Firebase.Reset();
         var mapper = new MapperConfiguration(c => c.AddProfile<AutomapperProfile>()).CreateMapper();
         _counties = new CountyService(new Repository<CountyEntity>(), new AsyncRepository<CountyEntity, CountyDto>(mapper), mapper, NullLogger<CountyService>.Instance);
         var settings = new SettingsService { VmaEnabled = true, EditorialNotificationsEnabled = true, TestNotificationsEnabled = false };
         _service = new SubscriptionService(_counties, _push, settings, null!);
     }
+
+    public void Dispose() => Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
 
     private void Select(params CountiesEnum[] selected) =>
         _counties.SaveCounties(Enum.GetValues<CountiesEnum>().Select(c => new CountyDto { County = c, Checked = selected.Contains(c) }).ToList());

@@ -9,9 +9,9 @@ using Stubs.Device;
 namespace Velvelin.Tests;
 
 /// <summary>
-/// The app as the host starts it: the device stand-in (a new device in a temporary folder), the
-/// replacement server in-process over a data folder the test writes, MauiProgram.CreateMauiApp(),
-/// the window and OnStart. Work runs on the device's main thread through Run.
+/// The app as the host starts it: the device stand-in (a new device in a temporary folder, which
+/// also holds the database), the replacement server in-process over a data folder the test writes,
+/// MauiProgram.CreateMauiApp(), the window and OnStart. Work runs on the device's main thread through Run.
 /// </summary>
 public sealed class TestApp : IAsyncDisposable
 {
@@ -46,25 +46,35 @@ public sealed class TestApp : IAsyncDisposable
             app.WriteData(kind, items);
         }
 
-        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
         Firebase.Reset();
-        PhoneDevice.Install(app._deviceFolder, "2.1.0", "57", app.Reports.Add);
+        RealmConfiguration.DefaultConfiguration = new(Path.Combine(app._deviceFolder, "velvelin.realm"));
+        app.Launch(answer);
+        return app;
+    }
+
+    /// <summary>
+    /// Starts the app again on the same device, as a phone does after the app was closed.
+    /// </summary>
+    public void StartAgain() => Launch(PermissionStatus.Granted);
+
+    private void Launch(PermissionStatus answer)
+    {
+        PhoneDevice.Install(_deviceFolder, "2.1.0", "57", Reports.Add);
         PhoneDevice.PermissionAnswer = answer;
-        var address = server.Urls.First() + "/";
+        var address = _server.Urls.First() + "/";
         foreach (var key in new[] { "api_url", "push_api_url", "test_api_url", "test_push_api_url" })
         {
             Preferences.Set(key, address);
         }
 
-        app.Run(() =>
+        Run(() =>
         {
             var mauiApp = MauiProgram.CreateMauiApp();
-            app.Services = mauiApp.Services;
-            app.Window = PhonePlatform.Launch(mauiApp);
+            Services = mauiApp.Services;
+            Window = PhonePlatform.Launch(mauiApp);
             return Task.CompletedTask;
         });
-        app.Settle();
-        return app;
+        Settle();
     }
 
     public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
@@ -132,6 +142,7 @@ public sealed class TestApp : IAsyncDisposable
     public async ValueTask DisposeAsync()
     {
         await _server.DisposeAsync();
+        Realm.DeleteRealm(RealmConfiguration.DefaultConfiguration);
         Directory.Delete(DataFolder, true);
         Directory.Delete(_deviceFolder, true);
     }
