@@ -11,7 +11,8 @@ namespace Velvelin.Tests;
 /// <summary>
 /// The app as the host starts it: the device stand-in (a new device in a temporary folder, which
 /// also holds the database), the replacement server in-process over a data folder the test writes,
-/// MauiProgram.CreateMauiApp(), the window and OnStart. Work runs on the device's main thread through Run.
+/// MauiProgram.CreateMauiApp(), the window and OnStart. Work runs on the device's main thread
+/// through Run.
 /// </summary>
 public sealed class TestApp : IAsyncDisposable
 {
