@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Newtonsoft.Json;
 using Stubs.Api;
+using Stubs.Device;
 
 namespace Velvelin.Tests;
 
@@ -19,6 +20,8 @@ public class ContentClientTests : IAsyncLifetime
 {
     private readonly string _data = Directory.CreateTempSubdirectory("velvelin-api-").FullName;
     private WebApplication _server = null!;
+
+    public ContentClientTests() => PhoneDevice.Install(null, "2.1.0", "57", _ => { });
 
     public async Task InitializeAsync()
     {
