@@ -101,9 +101,14 @@ public class ContentJobTests
         Assert.Equal("Dunkar", Assert.Single(Assert.Single(details.Checklist).Bullets).Text);
 
         app.Run(() => Shell.Current.Navigation.PopAsync());
-        PhoneDevice.NetworkAccess = NetworkAccess.None;
         app.WriteData("features", new[] { new Feature { Id = "feature-radio", Headline = "Radio" } });
-        PhoneDevice.NetworkAccess = NetworkAccess.Internet;
+        app.Run(() =>
+        {
+            // The phone tells of a network change on its main thread.
+            PhoneDevice.NetworkAccess = NetworkAccess.None;
+            PhoneDevice.NetworkAccess = NetworkAccess.Internet;
+            return Task.CompletedTask;
+        });
         app.Settle();
         Assert.Equal("Radio", Assert.Single(list.Items).Headline);
     }
