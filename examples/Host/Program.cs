@@ -111,7 +111,7 @@ while (true)
         case "offline":
         case "online":
             showAfter = false;
-            Run(() => { PhoneDevice.NetworkAccess = words[0] == "online" ? NetworkAccess.Internet : NetworkAccess.None; return Task.CompletedTask; });
+            PhoneDevice.NetworkAccess = words[0] == "online" ? NetworkAccess.Internet : NetworkAccess.None;
             break;
         case "resume":
             showAfter = false;

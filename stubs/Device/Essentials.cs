@@ -136,7 +136,9 @@ internal sealed class HostConnectivity : IConnectivity
         NetworkAccess = access;
         if (notify)
         {
-            ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs(access, ConnectionProfiles));
+            // The phone tells of the change on its main thread.
+            var args = new ConnectivityChangedEventArgs(access, ConnectionProfiles);
+            PhoneDevice.Dispatcher.Dispatch(() => ConnectivityChanged?.Invoke(this, args));
         }
     }
 }

@@ -101,14 +101,9 @@ public class ContentJobTests
         Assert.Equal("Dunkar", Assert.Single(Assert.Single(details.Checklist).Bullets).Text);
 
         app.Run(() => Shell.Current.Navigation.PopAsync());
+        PhoneDevice.NetworkAccess = NetworkAccess.None;
         app.WriteData("features", new[] { new Feature { Id = "feature-radio", Headline = "Radio" } });
-        app.Run(() =>
-        {
-            // The phone tells of a network change on its main thread.
-            PhoneDevice.NetworkAccess = NetworkAccess.None;
-            PhoneDevice.NetworkAccess = NetworkAccess.Internet;
-            return Task.CompletedTask;
-        });
+        PhoneDevice.NetworkAccess = NetworkAccess.Internet;
         app.Settle();
         Assert.Equal("Radio", Assert.Single(list.Items).Headline);
     }
