@@ -1,6 +1,7 @@
 // Stand-in for the Realm database package (not served here): the base class of stored objects,
-// the attributes the entities carry, the configuration and the exception type.
+// freezing an object, the attributes the entities carry, the configuration and the exception type.
 using System.Reflection;
+using Newtonsoft.Json.Linq;
 
 namespace Realms
 {
@@ -29,6 +30,16 @@ namespace Realms
                 }
             }
         }
+    }
+
+    public static class FrozenObjectsExtensions
+    {
+        /// <summary>
+        /// A snapshot of the object as it is now, readable from any thread after its instance is
+        /// disposed; later writes to the database do not change it.
+        /// </summary>
+        public static T Freeze<T>(this T realmObj) where T : RealmObject =>
+            (T)JToken.FromObject(realmObj).ToObject(realmObj.GetType())!;
     }
 
     [AttributeUsage(AttributeTargets.Property)]

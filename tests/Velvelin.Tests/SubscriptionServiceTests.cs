@@ -71,7 +71,7 @@ public class SubscriptionServiceTests : IDisposable
         {
             (new[] { CountiesEnum.Skane, CountiesEnum.Gotland }, null, false),
             (all.Where(c => c != CountiesEnum.Kalmar).ToArray(), new DeviceData { AllCountiesSubscribed = true, AppVersion = AppVersion, MobileOs = "Host", VmaNotificationsEnabled = true, EditorialNotificationsEnabled = true }, false),
-            (new[] { CountiesEnum.Skane, CountiesEnum.Gotland }, Matching(9), false),
+            (new[] { CountiesEnum.Skane, CountiesEnum.Gotland }, Matching(1, 9), false),
             (all, Matching(1, 3), true),
         };
 
@@ -79,6 +79,9 @@ public class SubscriptionServiceTests : IDisposable
         {
             Select(selected);
             Firebase.Reset();
+            // The topics of the record's earlier subscription; the deselected ones must go.
+            foreach (var id in record?.AllCountiesSubscribed == true ? all.Select(c => (int)c) : record?.Counties ?? Array.Empty<int>())
+                await Firebase.SubscribeToTopicAsync(id.ToString());
             _push.Saved.Clear();
             _push.Device = record;
 

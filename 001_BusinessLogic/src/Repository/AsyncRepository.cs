@@ -37,6 +37,8 @@ namespace BusinessLogic.Repository
                 _realm = Realm.GetInstance(config);
             }
 
+            // Only the configuration of _realm is used later, so the instance is closed here.
+            _realm.Dispose();
             _mapper = mapper;
         }
 
@@ -71,7 +73,8 @@ namespace BusinessLogic.Repository
                     // id replaces it.
                     var result = workerRealm.Add(entity, update: true);
                     await transaction.CommitAsync();
-                    return result;
+                    // A frozen copy stays readable after workerRealm is disposed.
+                    return result.Freeze();
                 }
             }
             catch (Exception ex)
@@ -100,6 +103,7 @@ namespace BusinessLogic.Repository
             catch (Exception ex)
             {
                 Console.Error.WriteLine(ex);
+                throw;
             }
 
 

@@ -18,7 +18,7 @@ public partial class ExpandableChecklistView
     public static readonly BindableProperty ChecklistProperty = BindableProperty.Create(
         nameof(Checklist),
         typeof(ChecklistViewModel),
-        typeof(ChecklistView),
+        typeof(ExpandableChecklistView),
         defaultValue: null,
         defaultBindingMode: BindingMode.OneWay);
 

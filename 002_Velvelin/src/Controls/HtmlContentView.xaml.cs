@@ -87,7 +87,7 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 					{
 						stacklayout.Children.Add(new ExternalLinkView
 						{
-							Title = node.InnerText,
+							Title = WebUtility.HtmlDecode(node.InnerText),
 							WebUrl = Regex.Match(node.InnerHtml, @"href\s*=\s*""(?<url>.*?)""").Groups["url"].Value,
 							LinkTappedCommand = new RelayCommand<ExternalLink>(htmlLinkTappedCommand)
 						});
@@ -116,7 +116,7 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 				case nameof(HtmlTag.h4):
 				case nameof(HtmlTag.h5):
 				case nameof(HtmlTag.h6):
-					var headline = new Label { Text = node.InnerText , Margin = new Thickness(0, 0, 0, 5)};
+					var headline = new Label { Text = WebUtility.HtmlDecode(node.InnerText), Margin = new Thickness(0, 0, 0, 5)};
 					if (Application.Current?.Resources.TryGetValue("SubHeadline", out var style) == true)
 					{
 						if (style is Style textStyle)

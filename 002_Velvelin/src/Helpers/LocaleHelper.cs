@@ -32,7 +32,7 @@ public static class LocaleHelper
 
         if (!newLocale.Equals(AppResources.Culture)) AppResources.Culture = newLocale;
 
-        if (newLocale.Equals(Thread.CurrentThread.CurrentCulture) ||
+        if (newLocale.Equals(Thread.CurrentThread.CurrentCulture) &&
             newLocale.Equals(Thread.CurrentThread.CurrentUICulture))
             return LocaleStatus.LocaleSet;
 

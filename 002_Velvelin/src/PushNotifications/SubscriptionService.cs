@@ -84,10 +84,11 @@ public class SubscriptionService : ISubscriptionService
         var selectedCounties = allCounties.Where(county => county.Checked).OrderBy(county => county.Id).ToList();
         var deviceData = await _pushService.GetDeviceAsync();
         // No device record means the device is not registered yet. A record marked as all-counties
-        // must be rewritten as soon as any county is deselected locally.
+        // must be rewritten as soon as any county is deselected locally. Every county is passed, so
+        // the deselected ones are unsubscribed too.
         if (deviceData == null || (deviceData.AllCountiesSubscribed && selectedCounties.Count != allCounties.Count))
         {
-            return await SubscribeAsync(selectedCounties);
+            return await SubscribeAsync(allCounties);
         }
             
         // Both sides are sorted by id so that order does not matter, e.g. stored [5, 2] matches
@@ -97,7 +98,7 @@ public class SubscriptionService : ISubscriptionService
         // list is not compared.
         if (!deviceData.AllCountiesSubscribed && !storedCounties.SequenceEqual(selectedCounties.Select(county => county.Id)))
         {
-            return await SubscribeAsync(selectedCounties);
+            return await SubscribeAsync(allCounties);
         }
 
         // Counties already match here, so only device metadata or notification flags can trigger a
@@ -131,8 +132,8 @@ public class SubscriptionService : ISubscriptionService
 
         try
         {
-            // We can ignore the task, Firebase will handle it
-            Task.WhenAll(counties.Select(CreateFirebaseSubscribeTask));
+            // Awaited, so a failed topic change is caught below.
+            await Task.WhenAll(counties.Select(CreateFirebaseSubscribeTask));
             return pushSuccess;
         }
         catch (Exception exception)
@@ -160,8 +161,8 @@ public class SubscriptionService : ISubscriptionService
 
         try
         {
-            // We can ignore the task, Firebase will handle it
-            Task.Run(async () => await CreateFirebaseSubscribeTask(county));
+            // Awaited, so a failed topic change is caught below.
+            await Task.Run(async () => await CreateFirebaseSubscribeTask(county));
             return pushSuccess;
         }
         catch (Exception exception)
