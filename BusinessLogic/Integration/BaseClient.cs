@@ -51,7 +51,7 @@ public abstract class BaseClient
     }
 
     // ---- AUTH POST ----
-    public async Task<bool> PostAuthAsync(string endpoint, object? obj = null)
+    public async Task<bool> PostAuthAsync(string endpoint, object? body = null)
     {
         try
         {
@@ -67,7 +67,7 @@ public abstract class BaseClient
 
             _logger.LogInformation("Sending auth-request to {endpoint}...", endpoint);
 
-            var jsonContent = new StringContent(JsonConvert.SerializeObject(obj), Encoding.UTF8, "application/json");
+            var jsonContent = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
             var response = await Client.PostAsync(endpoint, jsonContent).ConfigureAwait(false);
             response.EnsureSuccessStatusCode();
 
@@ -89,13 +89,13 @@ public abstract class BaseClient
     }
 
     // ---- POST ----
-    public async Task<bool> PostAsync(string endpoint, object? obj = null)
+    public async Task<bool> PostAsync(string endpoint, object? body = null)
     {
         try
         {
             _logger.LogInformation("Sending POST-request to {endpoint}...", endpoint);
 
-            var jsonContent = new StringContent(JsonConvert.SerializeObject(obj), Encoding.UTF8, "application/json");
+            var jsonContent = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
             // Check if Auth-token is last - append it, if so
             if (!string.IsNullOrEmpty(AuthToken) && !Client.DefaultRequestHeaders.Contains("Authorization"))
@@ -119,7 +119,7 @@ public abstract class BaseClient
         return false;
     }
 
-    public async Task<T?> PostAsync<T>(string endpoint, object? obj = null)
+    public async Task<T?> PostAsync<T>(string endpoint, object? body = null)
     {
         try
         {
@@ -132,9 +132,9 @@ public abstract class BaseClient
             }
 
             HttpResponseMessage response;
-            if (obj != null)
+            if (body != null)
             {
-                var jsonContent = new StringContent(JsonConvert.SerializeObject(obj), Encoding.UTF8, "application/json");
+                var jsonContent = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
                 response = await Client.PostAsync(endpoint, jsonContent).ConfigureAwait(false);
             }
             else

@@ -31,7 +31,7 @@ namespace BusinessLogic.Repository
             {
                 _realm = Realm.GetInstance(config);
             }
-            catch (RealmException x)
+            catch (RealmException)
             {
                 Realm.DeleteRealm(config);
                 _realm = Realm.GetInstance(config);

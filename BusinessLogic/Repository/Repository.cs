@@ -21,7 +21,7 @@ namespace BusinessLogic.Repository
             {
                 _realm = Realm.GetInstance(config);
             }
-            catch (RealmException x)
+            catch (RealmException)
             {
                 Realm.DeleteRealm(config);
                _realm = Realm.GetInstance(config);
@@ -37,13 +37,13 @@ namespace BusinessLogic.Repository
             return _realm.All<T>().ToList();
         }
 
-        public T GetById(string guid)
+        public T GetById(string id)
         {
             try
             {
                 // Find throws when the key type does not match the primary key; that case is
                 // logged and returns default.
-                return _realm.Find<T>(guid);
+                return _realm.Find<T>(id);
             }
             catch (Exception ex)
             {
@@ -96,13 +96,13 @@ namespace BusinessLogic.Repository
             return results.Cast<T>().ToList();
         }
 
-        public void Delete(string guid)
+        public void Delete(string id)
         {
             try
             {
                 // Lookup and removal share the string-key path; a missing or mistyped key leaves
                 // the method as a silent no-op.
-                var item = GetById(guid);
+                var item = GetById(id);
 
                 if (item == null)
                 {

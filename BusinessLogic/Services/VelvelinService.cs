@@ -9,13 +9,13 @@ namespace BusinessLogic.Services
     {
 
         private readonly IVelvelinV3Client _client;
-        private readonly ICountyService _service;
+        private readonly ICountyService _countyService;
         private readonly IMapper _mapper;
 
-        public VelvelinService(IVelvelinV3Client client, ICountyService service, IMapper mapper)
+        public VelvelinService(IVelvelinV3Client client, ICountyService countyService, IMapper mapper)
         {
             _client = client;
-            _service = service;
+            _countyService = countyService;
             _mapper = mapper;
         }
 
@@ -23,7 +23,7 @@ namespace BusinessLogic.Services
         {
             // The county list is fetched again on every call, so a change in the user's checked
             // regions applies to the next fetch.
-            var countylist = await _service.GetCountiesAsync();
+            var countylist = await _countyService.GetCountiesAsync();
             var selectedCounties = countylist.Where(c => c.Checked).ToList();
 
             var noCountiesSelected = selectedCounties.Count == 0;
@@ -45,14 +45,12 @@ namespace BusinessLogic.Services
         {
             // Warnings always use the overload given true and ignore the county selection; the
             // client's result is returned without mapping.
-            var result = await _client.GetVmasAsync(true);
-
-            return result;
+            return await _client.GetVmasAsync(true);
         }
 
         public async Task<ICollection<TopStory>> GetTopStoriesAsync()
         {
-            var countylist = await _service.GetCountiesAsync();
+            var countylist = await _countyService.GetCountiesAsync();
             var selectedCounties = countylist.Where(c => c.Checked).ToList();
 
             var noCountiesSelected = selectedCounties.Count == 0;
@@ -70,7 +68,7 @@ namespace BusinessLogic.Services
 
         public async Task<ICollection<Notice>> GetNoticesAsync()
         {
-            var countylist = await _service.GetCountiesAsync();
+            var countylist = await _countyService.GetCountiesAsync();
             var selectedCounties = countylist.Where(c => c.Checked).ToList();
 
             var noCountiesSelected = selectedCounties.Count == 0;

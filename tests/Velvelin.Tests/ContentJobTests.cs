@@ -41,7 +41,7 @@ public class ContentJobTests
         // The carousel moves on by itself after five seconds; a swipe to the right goes back.
         PhoneDevice.Dispatcher.RunFor(TimeSpan.FromSeconds(5.3));
         Assert.Equal(1, start.EditorialList.CurrentItemPosition);
-        IPanGestureController pan = ((View)startPage.Content).GestureRecognizers.OfType<PanGestureRecognizer>().Single();
+        IPanGestureController pan = startPage.Content.GestureRecognizers.OfType<PanGestureRecognizer>().Single();
         pan.SendPanStarted(startPage.Content, 1);
         pan.SendPan(startPage.Content, 100, 0, 1);
         pan.SendPanCompleted(startPage.Content, 1);
