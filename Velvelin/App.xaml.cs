@@ -277,21 +277,21 @@ namespace Velvelin
                 }
 
                 var notices = await _velvelinService.GetNoticesAsync();
-                var noticesItem = notices.FirstOrDefault(x =>
+                var noticeItem = notices.FirstOrDefault(x =>
                     x.Id.Equals(contentId, StringComparison.InvariantCultureIgnoreCase));
 
-                if (noticesItem is null)
+                if (noticeItem is null)
                     return;
 
                 // Notice types other than Notice and Editorial are ignored, and the user stays on
                 // Start.
-                switch (noticesItem.NoticeType)
+                switch (noticeItem.NoticeType)
                 {
                     case NoticeTypeV3.Notice:
-                        await TryNavigateToDetailsPageAsync<NoticeDetailsViewModel>(noticesItem);
+                        await TryNavigateToDetailsPageAsync<NoticeDetailsViewModel>(noticeItem);
                         break;
                     case NoticeTypeV3.Editorial:
-                        await TryNavigateToDetailsPageAsync<EditorialDetailsViewModel>(noticesItem);
+                        await TryNavigateToDetailsPageAsync<EditorialDetailsViewModel>(noticeItem);
                         break;
                 }
             }

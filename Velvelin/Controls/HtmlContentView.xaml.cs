@@ -22,7 +22,7 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 		declaringType: typeof(HtmlContentView),
 		defaultValue: null,
 		defaultBindingMode: BindingMode.TwoWay,
-		propertyChanged: OnPropertyChanged);
+		propertyChanged: OnHtmlStringChanged);
 
 	public static readonly BindableProperty LinkTappedCommandProperty = BindableProperty.Create(
 		propertyName: nameof(LinkTappedCommand),
@@ -50,7 +50,7 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 		InitializeComponent();
 	}
 
-	private static void OnPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
+	private static void OnHtmlStringChanged(BindableObject bindable, object oldvalue, object newvalue)
 	{
 		if (bindable is not HtmlContentView view)
 		{
@@ -60,15 +60,15 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 		// The whole content tree is rebuilt on every change, so earlier link cards and their
 		// commands are replaced.
 		view.Content = ParseHtmlString(view.HtmlString,
-			url =>
+			link =>
 			{
 				// The command is read when the link is tapped, not when the content is built, so
 				// it can be bound after HtmlString is set.
-				view.LinkTappedCommand?.Execute(url);
+				view.LinkTappedCommand?.Execute(link);
 			});
 	}
 
-	private static StackLayout ParseHtmlString(string htmlString, Action<ExternalLink> htmlLinkTappedCommand)
+	private static StackLayout ParseHtmlString(string htmlString, Action<ExternalLink> onLinkTapped)
 	{
 		var stacklayout = new StackLayout();
 		var document = new HtmlDocument();
@@ -89,7 +89,7 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 						{
 							Title = WebUtility.HtmlDecode(node.InnerText),
 							WebUrl = Regex.Match(node.InnerHtml, @"href\s*=\s*""(?<url>.*?)""").Groups["url"].Value,
-							LinkTappedCommand = new RelayCommand<ExternalLink>(htmlLinkTappedCommand)
+							LinkTappedCommand = new RelayCommand<ExternalLink>(onLinkTapped)
 						});
 					}
 					else
@@ -150,26 +150,26 @@ public partial class HtmlContentView : Microsoft.Maui.Controls.ContentView
 				case nameof(HtmlTag.ol):
 					// List items are re-parsed from the inner HTML so "//li" also finds items in
 					// nested lists.
-					var document2 = new HtmlDocument();
-					document2.LoadHtml(node.InnerHtml);
+					var listDocument = new HtmlDocument();
+					listDocument.LoadHtml(node.InnerHtml);
 
-					var inputs = (document2.DocumentNode
+					var bullets = (listDocument.DocumentNode
 						.SelectNodes("//li") ?? Enumerable.Empty<HtmlNode>())
 						.Select(li => WebUtility.HtmlDecode(li.InnerText))
 						.Where(text=> !string.IsNullOrEmpty(text))
 						.Select(text => new ListItemViewModel { Text = text }).ToList();
 
 					// A list with no non-empty items adds no checklist at all.
-					if (inputs.Count == 0)
+					if (bullets.Count == 0)
 					{
 						break;
 					}
 					// With a single item, that item is flagged both first and last.
-					inputs.First().IsFirst = true;
-					inputs.Last().IsLast = true;
+					bullets.First().IsFirst = true;
+					bullets.Last().IsLast = true;
 					stacklayout.Children.Add(new ChecklistView
 					{
-						Checklist = new ChecklistViewModel { Bullets = inputs },
+						Checklist = new ChecklistViewModel { Bullets = bullets },
 						Margin = new Thickness(0, 0, 0, 20)
 					});
 

@@ -12,10 +12,10 @@ public partial class InternalLinkView : FocusableBorder
         = BindableProperty.Create("LinkColor", typeof(Color), typeof(InternalLinkView));
 
     public static readonly BindableProperty LinkIdProperty
-        = BindableProperty.Create("LinkId", typeof(string), typeof(InternalLinkView), propertyChanged: OnUrlPropertyChanged);
+        = BindableProperty.Create("LinkId", typeof(string), typeof(InternalLinkView), propertyChanged: OnLinkPropertyChanged);
 
     public static readonly BindableProperty LinkTypeProperty
-        = BindableProperty.Create("LinkType", typeof(InternalLinkType), typeof(InternalLinkView), propertyChanged: OnUrlPropertyChanged);
+        = BindableProperty.Create("LinkType", typeof(InternalLinkType), typeof(InternalLinkView), propertyChanged: OnLinkPropertyChanged);
 
     /// <summary>
     /// The parameter type must match LinkArguments, the pair of link id and kind bound as the tap
@@ -82,14 +82,14 @@ public partial class InternalLinkView : FocusableBorder
     /// Shared by LinkId and LinkType, so a change to either one refreshes the combined pair passed
     /// to the tap command.
     /// </summary>
-    private static void OnUrlPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
+    private static void OnLinkPropertyChanged(BindableObject bindable, object oldvalue, object newvalue)
     {
-        if (bindable is not InternalLinkView this_)
+        if (bindable is not InternalLinkView view)
             return;
 
         // LinkArguments is computed in its getter and never stored, so the tap binding only
         // re-reads it when this notification is raised; without it the command would receive the
         // id and kind from the first evaluation.
-        this_.OnPropertyChanged(LinkArgumentsProperty.PropertyName);
+        view.OnPropertyChanged(LinkArgumentsProperty.PropertyName);
     }
 }

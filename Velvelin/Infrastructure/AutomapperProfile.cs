@@ -68,7 +68,7 @@ public class AutomapperProfile: Profile
             .ForMember(dest => dest.Id, opt => opt.MapFrom(src => src.Identifier))
             .ForMember(dest => dest.Preamble, opt => opt.MapFrom(src => TrimEndingNewlines(src.Preamble)))
             .ForMember(dest => dest.County, opt => opt.MapFrom(src => FormattedCountyString(src.Area)))
-            .ForMember(dest => dest.BodyText, opt => opt.MapFrom(src => string.IsNullOrEmpty(src.BodyText) ? $"{src.Headline} {string.Join(Environment.NewLine, src.BodyLinks.Select(x => x.Text as string))}".Trim() : WebUtility.HtmlDecode(src.BodyText)))
+            .ForMember(dest => dest.BodyText, opt => opt.MapFrom(src => string.IsNullOrEmpty(src.BodyText) ? $"{src.Headline} {string.Join(Environment.NewLine, src.BodyLinks.Select(x => x.Text))}".Trim() : WebUtility.HtmlDecode(src.BodyText)))
             .AfterMap((dto, model) =>
             {
                 UpdateCollectionItems<LinkListItemViewModel>(model.BodyLinks);

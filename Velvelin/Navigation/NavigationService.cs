@@ -238,8 +238,7 @@ namespace Velvelin.Navigation
 
         public async Task ShareUrlAsync(string url)
         {
-            IShare share = Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
-            await share.RequestAsync(new ShareTextRequest
+            await Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default.RequestAsync(new ShareTextRequest
             {
                 Uri = url,
                 Title = "SELROZO | Velvelin"
@@ -248,8 +247,7 @@ namespace Velvelin.Navigation
 
         public async Task ShareFileAsync(string filePath)
         {
-            IShare share = Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
-            await share.RequestAsync(new ShareFileRequest
+            await Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default.RequestAsync(new ShareFileRequest
             {
                 File = new ShareFile(filePath),
                 Title = "SELROZO | Velvelin",

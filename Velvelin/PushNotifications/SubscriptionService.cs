@@ -44,8 +44,7 @@ public class SubscriptionService : ISubscriptionService
     /// </summary>
     public async Task<bool> CheckNotificationPermissionAsync()
     {
-        var status = await CheckNotificationPermissionStatusAsync();
-        return status == PermissionStatus.Granted;
+        return await CheckNotificationPermissionStatusAsync() == PermissionStatus.Granted;
     }
     
     public async Task<bool> RequestNotificationPermissionAsync()

@@ -44,7 +44,7 @@ public partial class StartPage : ContentPage
     {
         _carouselTimer = Dispatcher.CreateTimer();
         // Each card's progress cycle lasts 5 seconds before the tick restarts the carousel.
-        _carouselTimer.Interval = TimeSpan.FromSeconds(5);
+        _carouselTimer.Interval = ProgressBarAnimation.Duration;
         _carouselTimer.IsRepeating = true;
         _carouselTimer.Tick += (s, e) =>
         {

@@ -8,7 +8,7 @@ namespace Velvelin.Pages.Start;
 
 public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
 {
-	private static DataTemplate CreateChecklistTemplate()
+	private static DataTemplate CreateExpandableChecklistTemplate()
 	{
 		return new DataTemplate(() =>
 		{

@@ -21,7 +21,7 @@ public partial class TopStoryPage : BasePage<TopStoryPageViewModel>
             checklistView.SetBinding(ChecklistView.ChecklistProperty, new Binding("."));
             return new StackLayout { Padding = new Thickness(20, 10), Children = { checklistView } };
         }));
-        Resources.Add("ExpandableChecklistViewTemplate", CreateChecklistTemplate());
+        Resources.Add("ExpandableChecklistViewTemplate", CreateExpandableChecklistTemplate());
         Resources.Add("ChecklistTemplateSelector", new ChecklistTemplateSelector
         {
             RegularTemplate = FindResource("ChecklistViewTemplate") as DataTemplate,

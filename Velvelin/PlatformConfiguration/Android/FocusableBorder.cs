@@ -52,9 +52,7 @@ public static class FocusableBorder
     /// </summary>
     public static bool GetUseRippleForFocus(BindableObject element)
     {
-        var useRippleForFocus = (bool)element.GetValue(UseRippleForFocusProperty);
-
-        return useRippleForFocus;
+        return (bool)element.GetValue(UseRippleForFocusProperty);
     }
 
     public static void SetUseRippleForFocus(BindableObject element, bool value)

@@ -105,7 +105,7 @@ public partial class SubscriptionsPageViewModel : BasePageViewModel
 	}
 
 	[RelayCommand]
-	async Task OnVnaToggledAsync(bool isToggled)
+	async Task OnVmaToggledAsync(bool isToggled)
 	{
 		// The control event can be fired by external code so only trigger a time consuming
 		// operation if the state actually changed
